@@ -14,13 +14,13 @@ namespace RingMgr {
                     ring = Convert.ToInt32(args[i].Substring(3));
             }
 
-            // Fallback preset 0, kept when the registry read below throws.
+            // Fallback preset 0, kept when the key or a value read below is missing.
             string curRing = "apw0r";
             string curRingName = "Звонок";
 
             try {
-                curRing = Registry.GetValue(@"HKEY_CURRENT_USER\ControlPanel\Sounds\RingTone0", "SavedScript", "").ToString();
-                curRingName = Registry.GetValue(@"HKEY_CURRENT_USER\ControlPanel\Sounds\RingTone0", "SavedName", "").ToString();
+                curRing = Registry.GetValue(@"HKEY_CURRENT_USER\ControlPanel\Sounds\RingTone0", "SavedScript", curRing).ToString();
+                curRingName = Registry.GetValue(@"HKEY_CURRENT_USER\ControlPanel\Sounds\RingTone0", "SavedName", curRingName).ToString();
             } catch { }
 
             // Any value outside 0..6, including the default -1, leaves the current setting in

@@ -18,6 +18,8 @@ check() {
 preset2=$(printf '"SavedName"=Один звонок\n"SavedScript"=p\n"Script"=p')
 check "-r=2 sets the preset" "$(ring -r=2)" "$preset2"
 check "no -r and -r=9 write the values back" "$(ring; ring -r=9)" "$preset2"$'\n'"$preset2"
+rm $HOME/.mono/registry/CurrentUser/controlpanel/sounds/ringtone0/values.xml
+check "key without values keeps preset 0" "$(ring)" "$(printf '"SavedName"=Звонок\n"SavedScript"=apw0r\n"Script"=apw0r')"
 
 echo "$pass passed, $fail failed"
 [ $fail = 0 ]
