@@ -11,7 +11,7 @@ namespace RingMgr {
             int ring = -1;
             for (int i = 0; i < args.Length; i++) {
                 if (args[i].IndexOf("-r=") == 0)
-                    ring = Convert.ToInt32(args[i].Substring(3));
+                    ring = int.TryParse(args[i].Substring(3), out int n) ? n : -1;
             }
 
             // Fallback preset 0, kept when the key or a value read below is missing.
@@ -41,6 +41,7 @@ namespace RingMgr {
             rk.SetValue("Script", curRing);
             rk.SetValue("SavedName", curRingName);
             rk.Flush();
+            rk.Close();
         }
     }
 }
